@@ -310,7 +310,9 @@ public class GameController : MonoBehaviour {
 	}
 	void  FreeLevelUp (){
 		// Mode 2 reloads the same scene, and Start then hides the arrow and the timer.
+		// Time is restored first for the same reason as in ReplayBtnUp.
 		GameManager.Instance.i_GameMode = 2;
+		DisableTimeScale ();
 		Application.LoadLevel (2);
 	}
 	
