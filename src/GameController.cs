@@ -16,7 +16,7 @@ public class GameController : MonoBehaviour {
 	void  Start (){
 
 		// Driving input, the camera and the pause button stay off until the mission panel is
-		// dismissed in okbtn or DisableDialog.
+		// dismissed in okbtn or DisableDialog; modes without the panel turn them back on below.
 		GameObject.Find ("Bus").GetComponent<ArrowHandler> ().enabled = false;
 		GameObject.Find ("Camera").GetComponent<Camera>().enabled = false;
 		GameObject.Find ("PauseBtn").GetComponent<MeshRenderer>().enabled = false;
@@ -43,6 +43,9 @@ public class GameController : MonoBehaviour {
 		else{
 			GameObject.Find("MyArrow").SetActive(false);
 			GameManager.Instance.go_Timer.SetActive(false);
+			GameObject.Find ("Bus").GetComponent<ArrowHandler> ().enabled = true;
+			GameObject.Find ("Camera").GetComponent<Camera>().enabled = true;
+			GameObject.Find ("PauseBtn").GetComponent<MeshRenderer>().enabled = true;
 		}
 
 

@@ -60,6 +60,7 @@ public class GameControllerTests {
 		Assert.False (Get ("TimerBg").activeSelf);
 		Assert.Equal (-15f, X ("CurrentMission"));
 		Assert.False (GameManager.Instance.b_IsTimeEnable);
+		AssertControls (true);
 	}
 
 	[Fact]
